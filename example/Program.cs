@@ -13,7 +13,11 @@ public static class Program
 
     public static void Main()
     {
-        SceneManager.sceneLoaded += scene => Build(scene.name);
+        SceneManager.sceneLoaded += scene =>
+        {
+            loads++;
+            Scenes.Build(scene.name);
+        };
         SceneManager.LoadScene("Welcome");
         Run(1);
         Input.AddTouch(TouchPhase.Ended);
@@ -52,79 +56,6 @@ public static class Program
                     shown[text] = text.text;
                     Debug.Log("[shown] " + text.gameObject.name + ": \"" + text.text + "\"");
                 }
-        }
-    }
-
-    private static GameObject Make(string name, string tag = "Untagged")
-    {
-        return new GameObject(name) { tag = tag };
-    }
-
-    private static void Build(string scene)
-    {
-        loads++;
-        if (scene == "Welcome")
-        {
-            Make("tap").AddComponent<Text>();
-            Make("Welcome").AddComponent<Welcome>();
-        }
-        else if (scene == "MainMenu")
-        {
-            Make("Menu").AddComponent<MainMenu>();
-            Make("Help");
-            for (int i = 1; i < 10; i++)
-                Make("CandadoLock" + i).AddComponent<MeshRenderer>();
-            for (int i = 2; i < 11; i++)
-                Make("level" + i + "on").AddComponent<Button>();
-            GameObject level1 = Make("level1on", "buttonLevel1");
-            level1.AddComponent<Button>();
-            level1.AddComponent<LevelSelect>().MainLevelsSelector = Make("MainLevelsSelector");
-        }
-        else if (scene == "SubLevelsSelect")
-        {
-            for (int i = 1; i < 4; i++)
-                Make("button" + i).AddComponent<Button>();
-            for (int level = 1; level < 11; level++)
-                for (int subLevel = 1; subLevel < 4; subLevel++)
-                    Make("SubLevelButton" + subLevel + "-" + level).AddComponent<MeshRenderer>();
-            LevelLoader loader = Make("SubLevels").AddComponent<LevelLoader>();
-            loader.candado2 = Make("candado2");
-            loader.candado2.AddComponent<MeshRenderer>();
-            loader.candado3 = Make("candado3");
-            loader.candado3.AddComponent<MeshRenderer>();
-        }
-        else if (scene == "level1-1")
-        {
-            Make("Main Camera", "MainCamera").AddComponent<Camera>();
-            Make("Fader");
-            Make("HandHolder").AddComponent<Animator>();
-            Make("Hand").AddComponent<Animator>();
-            Make("Crosshair").AddComponent<SpriteRenderer>();
-            GameObject target = Make("Target", "Finish");
-            target.AddComponent<Animator>();
-            target.AddComponent<BoxCollider>();
-            GameObject bonus = Make("TimeBonus", "bonusTime");
-            bonus.AddComponent<Animator>();
-            bonus.AddComponent<SphereCollider>();
-            GameObject bc = Make("BoxObstacle", "bc");
-            bc.AddComponent<Animator>();
-            bc.AddComponent<BoxCollider>();
-            Make("SphereObstacle", "bs").AddComponent<SphereCollider>();
-            Make("Bullets", "bullets").AddComponent<Text>().text = "3";
-            GameObject timer = Make("Timer", "timer");
-            timer.AddComponent<Text>();
-            timer.AddComponent<CountDownTimer>().time = 10;
-            GameObject end = Make("End", "end");
-            end.AddComponent<Text>();
-            end.AddComponent<End>();
-            GameObject obstacle = Make("Obstacle");
-            obstacle.AddComponent<BoxCollider>();
-            obstacle.AddComponent<ObstacleBehaviour>().ExplosionClip = new AudioClip { name = "Explosion" };
-            GameObject ammo = Make("Ammo", "ammo");
-            ammo.AddComponent<SphereCollider>();
-            GameObject cannon = Make("Cannon");
-            cannon.AddComponent<PlayerController>().ammo = ammo;
-            Make("Tutorial").AddComponent<OnFirstRun>().cannon = cannon;
         }
     }
 }

@@ -9,8 +9,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Starts each test on an empty scene with no saved settings, and builds the objects that the
-/// scripts under test look up.
+/// Starts each test on an empty scene with no saved settings; the objects that the scripts
+/// look up are built as the example's host builds them.
 /// </summary>
 public abstract class EngineTest
 {
@@ -22,9 +22,12 @@ public abstract class EngineTest
         Application.hasQuit = false;
     }
 
-    protected static GameObject Make(string name, string tag = "Untagged")
+    /// <summary>Loads the scene as the host does, building its objects, and runs its first frame.</summary>
+    protected static void Load(string scene)
     {
-        return new GameObject(name) { tag = tag };
+        SceneManager.LoadScene(scene);
+        Scenes.Build(scene);
+        Frame.Run(0.1f);
     }
 
     /// <summary>What the scripts log while the action runs.</summary>
@@ -53,35 +56,6 @@ public abstract class EngineTest
     protected static string SceneName()
     {
         return SceneManager.GetActiveScene().name;
-    }
-
-    /// <summary>The objects of a level that its scripts and the tutorial look up.</summary>
-    protected static void BuildLevel()
-    {
-        Make("Main Camera", "MainCamera").AddComponent<Camera>();
-        Make("Fader");
-        Make("HandHolder").AddComponent<Animator>();
-        Make("Hand").AddComponent<Animator>();
-        Make("Crosshair").AddComponent<SpriteRenderer>();
-        foreach (string tag in new[] { "Finish", "bonusTime", "bc", "bs" })
-        {
-            GameObject item = Make(tag, tag);
-            item.AddComponent<Animator>();
-            item.AddComponent<BoxCollider>();
-            item.AddComponent<SphereCollider>();
-        }
-        Make("Bullets", "bullets").AddComponent<Text>().text = "3";
-        GameObject timer = Make("Timer", "timer");
-        timer.AddComponent<Text>();
-        timer.AddComponent<CountDownTimer>().time = 10;
-        GameObject end = Make("End", "end");
-        end.AddComponent<Text>();
-        end.AddComponent<End>();
-        GameObject ammo = Make("Ammo", "ammo");
-        ammo.AddComponent<SphereCollider>();
-        GameObject cannon = Make("Cannon");
-        cannon.AddComponent<PlayerController>().ammo = ammo;
-        Make("Tutorial").AddComponent<OnFirstRun>().cannon = cannon;
     }
 
     protected static string EndText()

@@ -6,11 +6,11 @@ using Xunit;
 
 public class LevelTests : EngineTest
 {
+    /// <summary>A level whose tutorial is done.</summary>
     private static void PlayLevel()
     {
         PlayerPrefs.SetInt("firstRun", 1);
-        BuildLevel();
-        Frame.Run(0.1f);
+        Load("level1-1");
     }
 
     private static int Shots()
@@ -18,52 +18,53 @@ public class LevelTests : EngineTest
         return Object.FindObjectsOfType<GameObject>().Count(o => o.name == "Ammo(Clone)");
     }
 
+    private static string Enter(GameObject zone, GameObject other)
+    {
+        return Log(() => zone.SendMessage("OnTriggerEnter", other.AddComponent<SphereCollider>()));
+    }
+
     [Fact]
     public void AmmoEnteringAnObstacleLosesTheLevelAndOthersPass()
     {
         PlayLevel();
-        ObstacleBehaviour obstacle = Make("Obstacle").AddComponent<ObstacleBehaviour>();
-        obstacle.ExplosionClip = new AudioClip { name = "Explosion" };
-        GameObject other = Make("Rock");
-        obstacle.gameObject.SendMessage("OnTriggerEnter", other.AddComponent<SphereCollider>());
-        Assert.Same(other, GameObject.Find("Rock"));
+        GameObject obstacle = GameObject.Find("Obstacle");
+        GameObject rock = Scenes.Make("Rock");
+        Enter(obstacle, rock);
+        Assert.Same(rock, GameObject.Find("Rock"));
         Assert.Equal("", EndText());
 
-        GameObject ammo = Make("Shell", "ammo");
-        Assert.DoesNotContain("Explosion", Log(() => obstacle.gameObject.SendMessage("OnTriggerEnter", ammo.AddComponent<SphereCollider>())));
+        Assert.DoesNotContain("Explosion", Enter(obstacle, Scenes.Make("Shell", "ammo")));
         Assert.Null(GameObject.Find("Shell"));
         Assert.Equal("You lose", EndText());
         Assert.False(Timer().timeIsRunning);
 
         PlayerPrefs.SetInt("fxEnabled", 1);
         Application.systemLanguage = SystemLanguage.Spanish;
-        ammo = Make("Shell", "ammo");
-        Assert.Contains("Explosion", Log(() => obstacle.gameObject.SendMessage("OnTriggerEnter", ammo.AddComponent<SphereCollider>())));
+        Assert.Contains("Explosion", Enter(obstacle, Scenes.Make("Shell", "ammo")));
         Assert.Equal("Perdiste", EndText());
     }
 
     [Fact]
     public void WallsMirrorTheTiltAndTheBottomKeepsOnlyTheTarget()
     {
-        GameObject left = Make("WallLeft");
+        GameObject left = Scenes.Make("WallLeft");
         left.AddComponent<WallLeft>();
-        GameObject right = Make("WallRight");
+        GameObject right = Scenes.Make("WallRight");
         right.AddComponent<WallRight>();
-        GameObject ammo = Make("Ammo", "ammo");
-        Collider collider = ammo.AddComponent<SphereCollider>();
-        ammo.transform.eulerAngles = new Vector3(10, 20, 30);
-        left.SendMessage("OnTriggerEnter", collider);
-        Assert.Equal(new Vector3(0, 0, 330), ammo.transform.eulerAngles);
-        right.SendMessage("OnTriggerEnter", collider);
-        Assert.Equal(new Vector3(0, 0, 30), ammo.transform.eulerAngles);
+        GameObject shell = Scenes.Make("Shell", "ammo");
+        shell.transform.eulerAngles = new Vector3(10, 20, 30);
+        Enter(left, shell);
+        Assert.Equal(new Vector3(0, 0, 330), shell.transform.eulerAngles);
+        Enter(right, shell);
+        Assert.Equal(new Vector3(0, 0, 30), shell.transform.eulerAngles);
 
-        GameObject bottom = Make("Bottom");
+        GameObject bottom = Scenes.Make("Bottom");
         bottom.AddComponent<WBottom>();
-        GameObject target = Make("Target", "Finish");
-        bottom.SendMessage("OnTriggerEnter", target.AddComponent<BoxCollider>());
-        bottom.SendMessage("OnTriggerEnter", collider);
+        GameObject target = Scenes.Make("Target", "Finish");
+        Enter(bottom, target);
+        Enter(bottom, shell);
         Assert.Same(target, GameObject.Find("Target"));
-        Assert.Null(GameObject.Find("Ammo"));
+        Assert.Null(GameObject.Find("Shell"));
     }
 
     [Fact]
@@ -120,10 +121,9 @@ public class LevelTests : EngineTest
         {
             PlayerPrefs.SetInt("firstRun", 0);
             Application.systemLanguage = language;
-            BuildLevel();
-            Frame.Run(0.1f);
+            Load("level1-1");
             Assert.True(GameObject.Find("Cannon").GetComponent<PlayerController>().freeShoot);
-            Assert.False(GameObject.Find("Finish").GetComponent<BoxCollider>().enabled);
+            Assert.False(GameObject.Find("Target").GetComponent<BoxCollider>().enabled);
             Assert.False(Timer().timeIsRunning);
 
             List<string> texts = new List<string> { EndText() };
@@ -136,12 +136,12 @@ public class LevelTests : EngineTest
                     texts.Add(EndText());
             }
             Assert.Equal(language == SystemLanguage.Spanish ? spanish : english, texts);
-            Assert.Equal("level1-1", SceneName());
             Assert.Equal(1, PlayerPrefs.GetInt("firstRun"));
+            Assert.Null(GameObject.Find("End"));
+            Assert.Equal("level1-1", SceneName());
         }
 
-        BuildLevel();
-        Frame.Run(0.1f);
+        Load("level1-1");
         Assert.Null(GameObject.Find("Fader"));
         Assert.Null(GameObject.Find("HandHolder"));
         Assert.True(Timer().timeIsRunning);

@@ -1,6 +1,5 @@
 using GooglePlayGames;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -9,9 +8,8 @@ public class MenuTests : EngineTest
     [Fact]
     public void WelcomeSwitchesSoundOnSignsInAndOpensTheMenuWhenATouchEnds()
     {
-        Text tap = Make("tap").AddComponent<Text>();
-        Make("Welcome").AddComponent<Welcome>();
-        Frame.Run(0.1f);
+        Load("Welcome");
+        Text tap = GameObject.Find("tap").GetComponent<Text>();
         Assert.Equal("Tap Anywhere To Play!", tap.text);
         Assert.Equal(1, PlayerPrefs.GetInt("soundEnabled"));
         Assert.Equal(1, PlayerPrefs.GetInt("fxEnabled"));
@@ -21,7 +19,7 @@ public class MenuTests : EngineTest
         Input.AddTouch(TouchPhase.Began);
         Frame.Run(0.1f);
         Assert.Equal("!Toca Para Jugar!", tap.text);
-        Assert.Equal("Test", SceneName());
+        Assert.Equal("Welcome", SceneName());
 
         Tap();
         Assert.Equal("MainMenu", SceneName());
@@ -34,9 +32,7 @@ public class MenuTests : EngineTest
         PlayerPrefs.SetInt("level8-3completed", 1);
         PlayerPrefs.SetInt("level10-3completed", 1);
         PlayerPrefs.SetInt("level6-2completed", 1);
-        Make("Menu").AddComponent<MainMenu>();
-        Frame.Run(0.1f);
-
+        Load("MainMenu");
         Assert.Equal(100, PlayGamesPlatform.Instance.achievements["YOUR_ACHIEVEMENT_ID_1"]);
         Assert.Equal(0, PlayGamesPlatform.Instance.achievements["YOUR_ACHIEVEMENT_ID_2"]);
         Assert.Equal(100, PlayGamesPlatform.Instance.achievements["YOUR_ACHIEVEMENT_ID_3"]);
@@ -44,8 +40,7 @@ public class MenuTests : EngineTest
         Assert.Equal(100, PlayGamesPlatform.Instance.achievements["YOUR_ACHIEVEMENT_ID_5"]);
 
         PlayerPrefs.SetInt("level10-3completed", 0);
-        Make("Menu").AddComponent<MainMenu>();
-        Frame.Run(0.1f);
+        Load("MainMenu");
         Assert.Equal(0, PlayGamesPlatform.Instance.achievements["YOUR_ACHIEVEMENT_ID_4"]);
         Assert.Equal(0, PlayGamesPlatform.Instance.achievements["YOUR_ACHIEVEMENT_ID_5"]);
     }
@@ -53,7 +48,7 @@ public class MenuTests : EngineTest
     [Fact]
     public void MainMenuOpensEachScreenAndEscapeQuits()
     {
-        MainMenu menu = Make("Menu").AddComponent<MainMenu>();
+        MainMenu menu = new MainMenu();
         menu.LoadSettings();
         Assert.Equal("Settings", SceneName());
         menu.LoadScore();
@@ -63,8 +58,7 @@ public class MenuTests : EngineTest
         menu.LoadHelp();
         Assert.Equal("Help", SceneName());
 
-        Make("Menu").AddComponent<MainMenu>();
-        Frame.Run(0.1f);
+        Load("MainMenu");
         Assert.False(Application.hasQuit);
         Input.SetKeyDown(KeyCode.Escape);
         Frame.Run(0.1f);
@@ -78,7 +72,7 @@ public class MenuTests : EngineTest
         PlayerPrefs.SetInt("level1-1score", 120);
         PlayerPrefs.SetInt("level4-2score", 30);
         PlayerPrefs.SetInt("level10-3score", 7);
-        LeaderBoardBehaviour board = Make("LeaderBoard").AddComponent<LeaderBoardBehaviour>();
+        LeaderBoardBehaviour board = new LeaderBoardBehaviour();
 
         Assert.Contains("leaderboard UI", Log(board.ShowLeaderboard));
         Assert.Equal(157, PlayGamesPlatform.Instance.scores[GooglePlayConstants.leaderboard_score]);
@@ -91,9 +85,9 @@ public class MenuTests : EngineTest
         foreach (SystemLanguage language in new[] { SystemLanguage.English, SystemLanguage.Spanish })
         {
             Application.systemLanguage = language;
-            LeaderBoardBehaviour board = Make("LeaderBoard").AddComponent<LeaderBoardBehaviour>();
-            board.achievementsText = Make("Achievements").AddComponent<Text>();
-            board.leaderboardText = Make("Leaderboards").AddComponent<Text>();
+            LeaderBoardBehaviour board = Scenes.Make("LeaderBoard").AddComponent<LeaderBoardBehaviour>();
+            board.achievementsText = Scenes.Make("Achievements").AddComponent<Text>();
+            board.leaderboardText = Scenes.Make("Leaderboards").AddComponent<Text>();
             board.achievementsText.text = "ACHIEVEMENTS";
             board.leaderboardText.text = "LEADERBOARDS";
             Frame.Run(0.1f);
@@ -107,67 +101,38 @@ public class MenuTests : EngineTest
         Assert.Equal("MainMenu", SceneName());
     }
 
-    private static LevelSelect LevelButton(string tag)
-    {
-        for (int i = 1; i < 10; i++)
-            Make("CandadoLock" + i).AddComponent<MeshRenderer>();
-        for (int i = 2; i < 11; i++)
-            Make("level" + i + "on").AddComponent<Button>();
-        LevelSelect button = Make(tag, tag).AddComponent<LevelSelect>();
-        button.MainLevelsSelector = Make("MainLevelsSelector");
-        Frame.Run(0.1f);
-        return button;
-    }
-
     [Fact]
     public void LevelSelectLocksEachLevelUntilThePreviousOneIsDone()
     {
         PlayerPrefs.SetInt("level1-3completed", 1);
         PlayerPrefs.SetInt("level2-2completed", 1);
-        LevelButton("buttonLevel3");
+        Load("MainMenu");
         Assert.False(GameObject.Find("CandadoLock1").GetComponent<MeshRenderer>().enabled);
         Assert.True(GameObject.Find("level2on").GetComponent<Button>().interactable);
         Assert.True(GameObject.Find("CandadoLock2").GetComponent<MeshRenderer>().enabled);
         Assert.False(GameObject.Find("level3on").GetComponent<Button>().interactable);
 
-        GameObject.Find("buttonLevel3").SendMessage("OnMouseDown");
-        Assert.Equal("Test", SceneName());
+        GameObject.Find("level3on").SendMessage("OnMouseDown");
+        Assert.Equal("MainMenu", SceneName());
         PlayerPrefs.SetInt("level2completed", 1);
-        GameObject.Find("buttonLevel3").SendMessage("OnMouseDown");
+        GameObject.Find("level3on").SendMessage("OnMouseDown");
         Assert.Equal("level3", SceneName());
     }
 
     [Fact]
     public void LevelSelectShowsHelpAndOpensTheSublevelsOfALevel()
     {
-        GameObject menu = Make("Menu");
-        GameObject help = Make("Help");
-        LevelSelect button = LevelButton("help");
-        button.gameObject.SendMessage("OnMouseDown");
+        Load("MainMenu");
+        GameObject menu = GameObject.Find("Menu");
+        GameObject help = GameObject.Find("Help");
+        GameObject.Find("HelpButton").SendMessage("OnMouseDown");
         Assert.False(menu.activeSelf);
         Assert.True(help.activeSelf);
 
-        button.SelectSubLevels(4);
+        GameObject.Find("level4on").GetComponent<LevelSelect>().SelectSubLevels(4);
         Assert.Equal(4, PlayerPrefs.GetInt("LevelSelected"));
         Assert.Equal("SubLevelsSelect", SceneName());
         Assert.Null(GameObject.Find("Help"));
-    }
-
-    private static LevelLoader SubLevels()
-    {
-        SceneManager.LoadScene("SubLevelsSelect");
-        for (int i = 1; i < 4; i++)
-            Make("button" + i).AddComponent<Button>();
-        for (int level = 1; level < 11; level++)
-            for (int subLevel = 1; subLevel < 4; subLevel++)
-                Make("SubLevelButton" + subLevel + "-" + level).AddComponent<MeshRenderer>();
-        LevelLoader loader = Make("SubLevels").AddComponent<LevelLoader>();
-        loader.candado2 = Make("candado2");
-        loader.candado2.AddComponent<MeshRenderer>();
-        loader.candado3 = Make("candado3");
-        loader.candado3.AddComponent<MeshRenderer>();
-        Frame.Run(0.1f);
-        return loader;
     }
 
     private static bool Shown(string name)
@@ -179,7 +144,7 @@ public class MenuTests : EngineTest
     public void SublevelSelectOpensEachSublevelAfterThePreviousOne()
     {
         PlayerPrefs.SetInt("LevelSelected", 10);
-        SubLevels();
+        Load("SubLevelsSelect");
         Assert.False(GameObject.Find("button2").GetComponent<Button>().interactable);
         Assert.False(GameObject.Find("button3").GetComponent<Button>().interactable);
         Assert.True(Shown("candado2") && Shown("candado3"));
@@ -187,19 +152,20 @@ public class MenuTests : EngineTest
         Assert.False(Shown("SubLevelButton1-9") || Shown("SubLevelButton2-1"));
 
         PlayerPrefs.SetInt("level10-1completed", 1);
-        SubLevels();
+        Load("SubLevelsSelect");
         Assert.True(GameObject.Find("button2").GetComponent<Button>().interactable);
         Assert.False(Shown("candado2"));
         Assert.True(Shown("candado3"));
 
         PlayerPrefs.SetInt("level10-2completed", 1);
-        SubLevels();
+        Load("SubLevelsSelect");
         Assert.True(GameObject.Find("button3").GetComponent<Button>().interactable);
         Assert.Equal(0, PlayerPrefs.GetInt("level10completed"));
 
         PlayerPrefs.SetInt("level10-3completed", 1);
-        SubLevels().LoadLevel("3");
+        Load("SubLevelsSelect");
         Assert.Equal(1, PlayerPrefs.GetInt("level10completed"));
+        GameObject.Find("SubLevels").GetComponent<LevelLoader>().LoadLevel("3");
         Assert.Equal("level10-3", SceneName());
     }
 
@@ -207,7 +173,7 @@ public class MenuTests : EngineTest
     public void LoadingOpensTheSceneNamedInSceneToLoad()
     {
         PlayerPrefs.SetString("SceneToLoad", "level2-1");
-        Make("Loading").AddComponent<LoadingBehaviour>();
+        Scenes.Make("Loading").AddComponent<LoadingBehaviour>();
         Frame.Run(0.1f);
         Assert.Equal("level2-1", SceneName());
     }
