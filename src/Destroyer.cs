@@ -3,8 +3,8 @@ using UnityEngine;
 public class Destroyer
 {
     /// <summary>
-    /// Destroys every live GameObject, so nothing of the old scene is left when the next one
-    /// loads.
+    /// Destroys every active GameObject, so nothing of the old scene is left to run when the
+    /// next one loads.
     /// </summary>
     public void DestroyAll()
     {

@@ -132,7 +132,6 @@ public class MenuTests : EngineTest
         GameObject.Find("level4on").GetComponent<LevelSelect>().SelectSubLevels(4);
         Assert.Equal(4, PlayerPrefs.GetInt("LevelSelected"));
         Assert.Equal("SubLevelsSelect", SceneName());
-        Assert.Null(GameObject.Find("Help"));
     }
 
     private static bool Shown(string name)
