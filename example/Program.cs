@@ -19,43 +19,40 @@ public static class Program
             Scenes.Build(scene.name);
         };
         SceneManager.LoadScene("Welcome");
-        Run(1);
+        Run();
         Input.AddTouch(TouchPhase.Ended);
-        Run(1);
+        Run();
 
         // MainMenu holds the level select screen, whose button for level 1 opens its sublevels.
-        Run(1);
+        Run();
         GameObject.Find("level1on").GetComponent<LevelSelect>().SelectSubLevels(1);
-        Run(1);
+        Run();
         GameObject.Find("SubLevels").GetComponent<LevelLoader>().LoadLevel("1");
 
         // The first-run tutorial waits for a tap, then runs on its timers and loads the level again.
-        Run(1);
+        Run();
         Input.AddTouch(TouchPhase.Ended);
         int level = loads;
         for (int frame = 0; frame < 60 && loads == level; frame++)
-            Run(1, 0.5f);
+            Run(0.5f);
 
         // Without the tutorial: one shot, which hits an obstacle, and the level is lost.
-        Run(1);
+        Run();
         Input.AddTouch(TouchPhase.Ended);
-        Run(1);
+        Run();
         GameObject.Find("Obstacle").SendMessage("OnTriggerEnter", GameObject.Find("Ammo(Clone)").GetComponent<Collider>());
-        Run(1);
+        Run();
     }
 
-    /// <summary>Runs frames, printing each text that a frame changed.</summary>
-    private static void Run(int frames, float deltaTime = 0.1f)
+    /// <summary>Runs a frame, printing each text that it changed.</summary>
+    private static void Run(float deltaTime = 0.1f)
     {
-        for (int i = 0; i < frames; i++)
-        {
-            Frame.Run(deltaTime);
-            foreach (Text text in Object.FindObjectsOfType<Text>())
-                if (!shown.TryGetValue(text, out string before) || before != text.text)
-                {
-                    shown[text] = text.text;
-                    Debug.Log("[shown] " + text.gameObject.name + ": \"" + text.text + "\"");
-                }
-        }
+        Frame.Run(deltaTime);
+        foreach (Text text in Object.FindObjectsOfType<Text>())
+            if (!shown.TryGetValue(text, out string before) || before != text.text)
+            {
+                shown[text] = text.text;
+                Debug.Log("[shown] " + text.gameObject.name + ": \"" + text.text + "\"");
+            }
     }
 }

@@ -14,8 +14,8 @@ namespace UnityEngine
 
         public static void Destroy(Object obj)
         {
-            if (obj is GameObject go && GameObject.live.Remove(go))
-                go.destroyed = true;
+            if (obj is GameObject go)
+                GameObject.live.Remove(go);
         }
 
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
@@ -64,7 +64,7 @@ namespace UnityEngine
     {
         internal static readonly List<GameObject> live = new List<GameObject>();
         internal readonly List<Component> components = new List<Component>();
-        internal bool active = true, destroyed;
+        internal bool active = true;
 
         public string tag = "Untagged";
         public readonly Transform transform = new Transform();
