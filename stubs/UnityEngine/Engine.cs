@@ -46,7 +46,7 @@ namespace UnityEngine
 
         private static bool Runs(MonoBehaviour script)
         {
-            return GameObject.live.Contains(script.gameObject) && script.gameObject.active && script.gameObject.components.Contains(script);
+            return GameObject.live.Contains(script.gameObject) && script.gameObject.active;
         }
     }
 
