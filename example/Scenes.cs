@@ -24,7 +24,8 @@ public static class Scenes
             // The main menu holds the level select screen, with a help button and one button
             // for each level.
             Make("Menu").AddComponent<MainMenu>();
-            Make("Help");
+            GameObject help = Make("Help");
+            help.SetActive(false);
             GameObject selector = Make("MainLevelsSelector");
             for (int i = 1; i < 10; i++)
                 Make("CandadoLock" + i).AddComponent<MeshRenderer>();
@@ -32,7 +33,9 @@ public static class Scenes
             {
                 GameObject button = i == 0 ? Make("HelpButton", "help") : Make("level" + i + "on", "buttonLevel" + i);
                 button.AddComponent<Button>();
-                button.AddComponent<LevelSelect>().MainLevelsSelector = selector;
+                LevelSelect select = button.AddComponent<LevelSelect>();
+                select.MainLevelsSelector = selector;
+                select.help = help;
             }
         }
         else if (scene == "SubLevelsSelect")

@@ -11,7 +11,7 @@ public class LevelSelect : MonoBehaviour
 
     private SpriteRenderer[] button;
 
-    public GameObject MainLevelsSelector, background;
+    public GameObject MainLevelsSelector, background, help;
     bool sublevelOnScreen;
     Transform mainSelectorDefault;
     Vector3 SubLevelsSelectorDefaultPos;
@@ -130,7 +130,7 @@ public class LevelSelect : MonoBehaviour
 
             case "help":
                 GameObject.Find("Menu").SetActive(false);
-                GameObject.Find("Help").SetActive(true);
+                help.SetActive(true);
                 break;
         }
     }

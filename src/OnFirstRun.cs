@@ -168,6 +168,7 @@ public class OnFirstRun : MonoBehaviour {
             {
             
 
+            this.target.transform.position = new Vector3(this.target.transform.position.x, this.target.transform.position.y, fader.transform.position.z - 1);
             handHolder.transform.position = new Vector3(this.target.transform.position.x + 20, this.target.transform.position.y - 60, handHolder.transform.position.z);
 
             if (Application.systemLanguage == SystemLanguage.Spanish)

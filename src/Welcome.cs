@@ -11,9 +11,9 @@ public class Welcome : MonoBehaviour {
 	void Start () {
 
 		this.tap = GameObject.Find ("tap");
-		// Both settings are switched on at every launch, overwriting any stored choice.
-		PlayerPrefs.SetInt ("soundEnabled", 1);
-		PlayerPrefs.SetInt ("fxEnabled", 1);
+		// Both settings are switched on at the first launch; a stored choice is kept.
+		PlayerPrefs.SetInt ("soundEnabled", PlayerPrefs.GetInt ("soundEnabled", 1));
+		PlayerPrefs.SetInt ("fxEnabled", PlayerPrefs.GetInt ("fxEnabled", 1));
 
 		main.InitializeGooglePlayGames();
 		main.AuthenticateGooglePlay();

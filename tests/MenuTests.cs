@@ -6,12 +6,13 @@ using Xunit;
 public class MenuTests : EngineTest
 {
     [Fact]
-    public void WelcomeSwitchesSoundOnSignsInAndOpensTheMenuWhenATouchEnds()
+    public void WelcomeKeepsAStoredSoundChoiceSignsInAndOpensTheMenuWhenATouchEnds()
     {
+        PlayerPrefs.SetInt("soundEnabled", 0);
         Load("Welcome");
         Text tap = GameObject.Find("tap").GetComponent<Text>();
         Assert.Equal("Tap Anywhere To Play!", tap.text);
-        Assert.Equal(1, PlayerPrefs.GetInt("soundEnabled"));
+        Assert.Equal(0, PlayerPrefs.GetInt("soundEnabled"));
         Assert.Equal(1, PlayerPrefs.GetInt("fxEnabled"));
         Assert.True(Social.localUser.authenticated);
 
@@ -124,7 +125,8 @@ public class MenuTests : EngineTest
     {
         Load("MainMenu");
         GameObject menu = GameObject.Find("Menu");
-        GameObject help = GameObject.Find("Help");
+        GameObject help = GameObject.Find("HelpButton").GetComponent<LevelSelect>().help;
+        Assert.False(help.activeSelf);
         GameObject.Find("HelpButton").SendMessage("OnMouseDown");
         Assert.False(menu.activeSelf);
         Assert.True(help.activeSelf);

@@ -117,9 +117,9 @@ namespace UnityEngine
     {
         private static readonly Dictionary<string, object> store = new Dictionary<string, object>();
 
-        public static int GetInt(string key)
+        public static int GetInt(string key, int defaultValue = 0)
         {
-            return store.TryGetValue(key, out object value) && value is int number ? number : 0;
+            return store.TryGetValue(key, out object value) && value is int number ? number : defaultValue;
         }
 
         public static void SetInt(string key, int value)
